@@ -68,7 +68,7 @@ namespace UnityEngine
             }
         }
 
-        static float Degrees(double radians) { float d = (float)(radians * 180 / Math.PI) % 360; return d < 0 ? d + 360 : d; }
+        static float Degrees(double radians) { return ((float)(radians * 180 / Math.PI) + 360) % 360; }
 
         public static Quaternion LookRotation(Vector3 forward)
         {

@@ -24,13 +24,21 @@ namespace UnityEngine
         // Takes effect at the end of the frame; a GameObject takes its children along.
         public static void Destroy(Object o) { Engine.toDestroy.Add(o); }
 
-        public static T FindObjectOfType<T>() where T : Object
+        // The components of active objects, in the order of their objects' creation.
+        public static T[] FindObjectsOfType<T>() where T : Object
         {
+            List<T> found = new List<T>();
             foreach (GameObject g in Engine.objects.ToArray())
                 if (g && g.activeInHierarchy)
-                    foreach (Component c in g.components)
-                        if (c is T t) return t;
-            return null;
+                    foreach (Component c in g.components.ToArray())
+                        if (c is T t) found.Add(t);
+            return found.ToArray();
+        }
+
+        public static T FindObjectOfType<T>() where T : Object
+        {
+            T[] found = FindObjectsOfType<T>();
+            return found.Length > 0 ? found[0] : null;
         }
     }
 

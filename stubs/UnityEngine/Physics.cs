@@ -27,14 +27,12 @@ namespace UnityEngine
             float bottom = Min.y;
             transform.position += motion;
             if (motion.y >= 0) return;
-            foreach (GameObject g in Engine.objects)
-                foreach (Component c in g.components)
-                    if (c is Collider floor && floor != this && !floor.isTrigger && g.activeInHierarchy)
-                    {
-                        Vector3 a = Min, b = Max, lo = floor.Min, hi = floor.Max;
-                        if (a.x < hi.x && lo.x < b.x && a.z < hi.z && lo.z < b.z && hi.y <= bottom + 1e-4f && a.y < hi.y)
-                            transform.position += new Vector3(0, hi.y - a.y, 0);
-                    }
+            foreach (Collider floor in FindObjectsOfType<Collider>())
+            {
+                Vector3 a = Min, b = Max, lo = floor.Min, hi = floor.Max;
+                if (floor != this && !floor.isTrigger && a.x < hi.x && lo.x < b.x && a.z < hi.z && lo.z < b.z && hi.y <= bottom + 1e-4f && a.y < hi.y)
+                    transform.position += new Vector3(0, hi.y - a.y, 0);
+            }
         }
     }
 
@@ -65,13 +63,11 @@ namespace UnityEngine
         {
             hit = new RaycastHit();
             float nearest = maxDistance;
-            foreach (GameObject g in Engine.objects)
-                foreach (Component c in g.components)
-                    if (c is Collider box && g.activeInHierarchy && (layerMask & (1 << g.layer)) != 0)
-                    {
-                        float enter = Enter(ray, box);
-                        if (enter >= 0 && enter <= nearest) { nearest = enter; hit.collider = box; }
-                    }
+            foreach (Collider box in Object.FindObjectsOfType<Collider>())
+            {
+                float enter = Enter(ray, box);
+                if ((layerMask & (1 << box.gameObject.layer)) != 0 && enter >= 0 && enter <= nearest) { nearest = enter; hit.collider = box; }
+            }
             return hit.collider != null;
         }
 
