@@ -96,7 +96,7 @@ public class Play
         return enemy;
     }
 
-    protected static OpenDoors Door(OpenDoors door)
+    protected static T Door<T>(T door) where T : OpenDoors
     {
         With(door);
         door.transform.localRotation = Quaternion.Euler(-90, 0, 0);
