@@ -13,7 +13,7 @@ Scenes.Run(0.5f);
 Scenes.Show("Scene 0, the menu");
 menu.Load();
 while (Application.loadedLevel != 2) Engine.Frame(0.1f);
-Scenes.Show("Play pressed");
+Scenes.Show("Play pressed: scene 2, the loading screen");
 
 Text loading = Scenes.Loading();
 string shown = null;
@@ -22,7 +22,7 @@ while (Application.loadedLevel != 1)
     Engine.Frame(0.1f);
     if (loading.text != shown) Console.WriteLine("  sees: " + (shown = loading.text));
 }
-Scenes.Show("Scene 2, the loading screen");
+Scenes.Show("Loaded");
 
 Room room = Scenes.FirstRoom();
 while (!room.start.GetComponent<Image>().enabled) Engine.Frame(0.1f);

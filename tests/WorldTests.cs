@@ -193,6 +193,7 @@ public class WorldTests : Play
         screamer.scremer = Scenes.Clip("scream", 2);
         screamer.afterScremer = Scenes.Clip("after scream");
         Engine.Frame(0.1f);
+        Assert.False(picture.enabled);
         Enter(zone);
         Assert.True(picture.enabled);
         Assert.Equal(new[] { "scream" }, Heard(screamer));
