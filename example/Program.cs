@@ -29,21 +29,15 @@ while (!room.start.GetComponent<Image>().enabled) Engine.Frame(0.1f);
 Scenes.Show("Scene 1, the intro ends and the picture opens");
 Scenes.Tap();
 Scenes.Show("A tap closes the picture");
-Scenes.Push(room.joyCamera, 0, -1);
-Scenes.Run(0.6f);
-Scenes.Release(room.joyCamera);
+Scenes.Hold(room.joyCamera, 0, -1, 0.6f);
 Scenes.Tap();
 Engine.Frame(0.1f);
 Scenes.Show("Looks down at the flashlight and taps");
-Scenes.Push(room.joyCamera, 1, 1);
-Scenes.Run(1);
-Scenes.Release(room.joyCamera);
+Scenes.Hold(room.joyCamera, 1, 1, 1);
 Scenes.Tap();
 Scenes.Run(1);
 Scenes.Show("Turns to the door and taps");
-Scenes.Push(room.joy, 0, 1);
-Scenes.Run(1);
-Scenes.Release(room.joy);
+Scenes.Hold(room.joy, 0, 1, 1);
 Scenes.Show("Walks for a second");
 
 public class Room
@@ -107,6 +101,13 @@ public static class Scenes
     }
 
     public static void Release(Joystick joy) { if (joy.enabled) joy.OnPointerUp(new PointerEventData()); }
+
+    public static void Hold(Joystick joy, float x, float y, float seconds)
+    {
+        Push(joy, x, y);
+        Run(seconds);
+        Release(joy);
+    }
 
     public static void Tap() { Input.Tap(); Engine.Frame(0.1f); }
 

@@ -60,13 +60,9 @@ public class Play
     // Looks down at the flashlight on the floor, taps, and looks up again.
     protected void TakeFlashlight()
     {
-        Scenes.Push(room.joyCamera, 0, -1);
-        Scenes.Run(0.6f);
-        Scenes.Release(room.joyCamera);
+        Scenes.Hold(room.joyCamera, 0, -1, 0.6f);
         Scenes.Tap();
-        Scenes.Push(room.joyCamera, 0, 1);
-        Scenes.Run(0.6f);
-        Scenes.Release(room.joyCamera);
+        Scenes.Hold(room.joyCamera, 0, 1, 0.6f);
     }
 
     // The darkness: the death screen over the view and the player's scares.

@@ -136,9 +136,7 @@ public class PlayerTests : Play
         {
             floor.tag = tag;
             room.sound.played.Clear();
-            Scenes.Push(room.joy, 0, 1);
-            Scenes.Run(0.9f);
-            Scenes.Release(room.joy);
+            Scenes.Hold(room.joy, 0, 1, 0.9f);
             Scenes.Run(0.5f);
             Assert.Equal(tag == "Untagged" ? new string[0] : new[] { tag, tag }, Heard(room.sound));
         }

@@ -111,9 +111,7 @@ public class WorldTests : Play
         Scenes.Run(3.5f);
         Assert.False(count.enabled);
         Assert.Equal(new[] { "horror music", "horror music" }, Heard(room.sound)[^2..]);
-        Scenes.Push(room.joyCamera, 1, 0);
-        Scenes.Run(1);
-        Scenes.Release(room.joyCamera);
+        Scenes.Hold(room.joyCamera, 1, 0, 1);
         Enter(exit);
         Engine.Frame(0.1f);
         Assert.Equal(3, enemy.num);

@@ -50,7 +50,7 @@ namespace UnityEngine
         internal List<Component> components = new List<Component>();
         public Transform transform { get; }
 
-        public GameObject(string name = "New Game Object")
+        public GameObject(string name)
         {
             this.name = name;
             transform = AddComponent<Transform>();
