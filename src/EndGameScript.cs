@@ -8,7 +8,6 @@ public class EndGameScript : MonoBehaviour {
 	public Button butt;
 	public Text[] text;
 	float opacity, opacityTexts;
-	float maxTime = 0.9f;
 	public Color colorObjects;
 	public HeroScare sound;
 	AudioSource aud;

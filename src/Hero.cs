@@ -17,7 +17,6 @@ public class Hero : MonoBehaviour
     void Start()
     {
         controller = GetComponent<CharacterController>(); //получаем у обьекта с игроком компонент с контроллером
-        Vector3 angleZ = Vector3.zero; // нулевой вектор
         Vector3 angles = obj.transform.eulerAngles; // получаем угол
         // Pitch starts from the camera's x angle and yaw from its y angle, so the initial view is
         // kept.
@@ -58,11 +57,9 @@ public class Hero : MonoBehaviour
 
             Quaternion rotation = Quaternion.Euler(rotY, rotx, 0); // поворачиваем камеру относительно мыши
             obj.transform.rotation = rotation; //поворачиваем объект указывая направление,остальные параметры зафиксированы
-            obj.transform.Rotate(0, 0, 0);
 
             // The flashlight gets the camera's rotation so the beam follows the gaze.
             flashlight.transform.rotation = rotation; //поворачиваем объект указывая направление,остальные параметры зафиксированы
-            flashlight.transform.Rotate(0, 0, 0);
         } 
     }
 }

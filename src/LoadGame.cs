@@ -12,8 +12,7 @@ public class LoadGame : MonoBehaviour {
 		AsyncOperation async =	Application.LoadLevelAsync (1);
 		while (!async.isDone) {
 			// Scene progress goes up to 1, so the text shows 0 to 100.
-			float p = async.progress*100;
-			numLoad = Mathf.RoundToInt(p);
+			numLoad = Mathf.RoundToInt(async.progress*100);
 			currLoad.text = "Loading " + numLoad.ToString() + "%";
 			yield return true;
 		}

@@ -54,7 +54,6 @@ public class Radio : MonoBehaviour
                 if(maxTime > 0)
                 {
                 maxTime -= Time.deltaTime;
-                Quaternion rootRotate = Quaternion.Euler(rotate * Time.deltaTime);
                 radio.transform.Rotate(rotate * Time.deltaTime);
                 }
                 else

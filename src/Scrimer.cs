@@ -2,11 +2,10 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Holds an Image field only; Start and Update do nothing.
+/// Has no behaviour of its own.
 /// </summary>
 public class Scrimer : MonoBehaviour
 {
-    Image scrimer;
     // Start is called before the first frame update
     void Start()
     {

@@ -22,7 +22,6 @@ public class Walk : MonoBehaviour
         animator = camera.GetComponent<Animator>();
         Cursor.lockState = CursorLockMode.Locked;
         controller = GetComponent<CharacterController>();
-        Vector3 dir = Vector3.zero;
         animator.SetBool("Middle-Start", true);
     }
 
@@ -80,7 +79,6 @@ public class Walk : MonoBehaviour
         rot = Quaternion.Euler(Y, X, 0);
         transform.rotation = rot;
 
-        transform.TransformDirection(0, 0, 0);
 
         
 
