@@ -43,7 +43,7 @@ public class FlashLight : MonoBehaviour
             else
             {
                 inf.currText = "You need more batteries.";
-                inf.Hide();
+                inf.Show();
             }
         }
         else 

@@ -28,7 +28,7 @@ public class ImageStart : MonoBehaviour {
 		image.enabled = false;
 		startText.enabled = false;
 		inf.currText = "Take the flashlight from the floor.";
-		inf.Hide ();
+		inf.Show ();
 		obj.enabled = true;
 		JoyCamera.enabled = true;
 		obj.tileJoy.enabled = true;

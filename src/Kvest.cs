@@ -50,7 +50,7 @@ public class Kvest : MonoBehaviour
             {
                 inf.currText = "hmmm. . . How I can use it?";
             }
-            inf.Hide();
+            inf.Show();
             aud.PlayOneShot(open);
             for (int i = 0; i < numbs.Length; i++)
             {

@@ -55,7 +55,7 @@ public class OpenDoors : MonoBehaviour
             {
                 inf.currText = "The door is locked. \nEnter the password.";
             }
-            inf.Hide();
+            inf.Show();
         }
     }
         /// <summary>

@@ -31,7 +31,7 @@ public class ShowGoldNum : MonoBehaviour
         if (num == 9)
         {
             inf.currText = "Good, Let's go out of here!";
-            inf.Hide();
+            inf.Show();
         }
     }
 

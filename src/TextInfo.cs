@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Shows currText for maxTime seconds after Hide is called; set currText first.
+/// Shows currText for maxTime seconds after Show is called; set currText first.
 /// </summary>
 public class TextInfo : MonoBehaviour
 {
@@ -44,7 +44,7 @@ public class TextInfo : MonoBehaviour
     /// <summary>
     /// Starts the display; calling it again restarts the timer.
     /// </summary>
-    public void Hide()
+    public void Show()
     {
         check = true;
         currTime = 0;

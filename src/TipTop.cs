@@ -35,7 +35,7 @@ public class TipTop : MonoBehaviour
                 {
                     aud.PlayOneShot(select);
                     FindObjectOfType<TextInfo>().currText = "The door unlocked";
-                    FindObjectOfType<TextInfo>().Hide();
+                    FindObjectOfType<TextInfo>().Show();
                     play = true;
                 }
                 if (maxTime > 0)
