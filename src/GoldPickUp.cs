@@ -16,7 +16,7 @@ public class GoldPickUp : MonoBehaviour
     /// <summary>
     /// Adds one gold and destroys the pickup so it cannot be counted twice.
     /// </summary>
-    public void WayAdd() 
+    public void PickUp() 
     {
         num.Add();
         Destroy(gameObject);

@@ -17,12 +17,12 @@ public class TakeObject : MonoBehaviour
             GameObject obj = hit.collider.gameObject;
             if (obj.GetComponent<FlashLightPickUp>()) obj.GetComponent<FlashLightPickUp>().PickUp();
             if (obj.GetComponent<Battery>()) obj.GetComponent<Battery>().pickUp();
-            if (obj.GetComponent<GoldPickUp>()) obj.GetComponent<GoldPickUp>().WayAdd();
+            if (obj.GetComponent<GoldPickUp>()) obj.GetComponent<GoldPickUp>().PickUp();
             if (obj.GetComponent<Key>()) obj.GetComponent<Key>().UnlockDoor();
             if (obj.GetComponent<PickUpKvest>()) obj.GetComponent<PickUpKvest>().PickUp();
             if (obj.GetComponent<OpenDoors>()) obj.GetComponent<OpenDoors>().ChangeDoorState();
             if (obj.GetComponent<Phone>()) obj.GetComponent<Phone>().Unswer();
-            if (obj.GetComponent<ToyRotate>()) obj.GetComponent<ToyRotate>().Off();
+            if (obj.GetComponent<ToyRotate>()) obj.GetComponent<ToyRotate>().Toggle();
             if (obj.GetComponent<Button_ID>())
             {
                 // Stores the digit and advances num before check(), as TipTop asks.

@@ -20,7 +20,7 @@ public class ToyRotate : MonoBehaviour
     /// <summary>
     /// Toggles spinning and music; the second toggle triggers the enemy through Update.
     /// </summary>
-    public void Off()
+    public void Toggle()
     {
         num++;
 
