@@ -14,12 +14,12 @@ public class Enemy : MonoBehaviour {
 	public AudioClip mus;
 	public bool root = true;
 	float maxTime = 0.7f;
-	Walk obj;
+	Walk walk;
 	void Start () {
 		aud = GetComponent<AudioSource> ();
 		hero = GameObject.Find ("Player").GetComponent<Rotate_Skrimer> ();
 		target = GameObject.Find ("Player");
-		obj = GameObject.Find ("Player").GetComponent<Walk> ();
+		walk = GameObject.Find ("Player").GetComponent<Walk> ();
 		anim = GetComponent<EnemyAnim> ();
 	}
 	void Timer(){
@@ -63,7 +63,7 @@ public class Enemy : MonoBehaviour {
 			Timer();
 		}
 		if (num == 3) {
-			obj.enabled = false;
+			walk.enabled = false;
 			if (!aud.isPlaying){
 				aud.PlayOneShot(mus);
 			}

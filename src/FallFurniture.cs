@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class FallFurniture : MonoBehaviour {
-	Rigidbody cheir;
+	Rigidbody furniture;
 	public bool isChecked;
 	AudioSource audioSourse;
 	public AudioClip chairFall, Event, AfterEvent;
@@ -11,8 +11,8 @@ public class FallFurniture : MonoBehaviour {
 	public Check_object obj;
 	// Use this for initialization
 	void Start () {
-		cheir = GetComponent<Rigidbody> ();
-		audioSourse = cheir.GetComponent<AudioSource> ();
+		furniture = GetComponent<Rigidbody> ();
+		audioSourse = furniture.GetComponent<AudioSource> ();
 	}
 	// Update is called once per frame
 	void Update () {
@@ -22,11 +22,11 @@ public class FallFurniture : MonoBehaviour {
 		case 1:
 			// The same script sits on both pieces, and the object's name decides which one acts at
 			// each step.
-			if (cheir.name == "Chair"){
+			if (furniture.name == "Chair"){
 				obj.isMove = true;
-				cheir.AddForce (0, 30, -100);
+				furniture.AddForce (0, 30, -100);
 				Quaternion deltaRotation = Quaternion.Euler(eulerAngleVelocity * Time.deltaTime);
-				cheir.MoveRotation(cheir.rotation*deltaRotation);
+				furniture.MoveRotation(furniture.rotation*deltaRotation);
 				// Force is added every frame for 0.5 seconds before moving to the next step.
 				if (currtime < maxtime){
 					currtime+=Time.deltaTime;
@@ -36,7 +36,7 @@ public class FallFurniture : MonoBehaviour {
 					obj.check = 2;
 					// The fall sound plays only if the chair's z speed is below 2 when its step
 					// ends.
-					if (cheir.velocity.z<2){
+					if (furniture.velocity.z<2){
 						audioSourse.PlayOneShot(chairFall);
 						audioSourse.PlayOneShot(AfterEvent);
 					}
@@ -44,10 +44,10 @@ public class FallFurniture : MonoBehaviour {
 			}
 		  	break;
 		case 2:
-			if (cheir.name == "Table"){
-				cheir.AddForce (30, 90, 30);
+			if (furniture.name == "Table"){
+				furniture.AddForce (30, 90, 30);
 				Quaternion deltaRotation = Quaternion.Euler(eulerAngleVelocity * Time.deltaTime);
-				cheir.MoveRotation(cheir.rotation*deltaRotation);
+				furniture.MoveRotation(furniture.rotation*deltaRotation);
 				if (currtime < maxtime){
 					currtime+=Time.deltaTime;
 				}
@@ -55,7 +55,7 @@ public class FallFurniture : MonoBehaviour {
 					// currtime is not reset here, because nothing else reads it once the sequence
 					// is over.
 					obj.check = 3;
-					if (cheir.velocity.y<2){
+					if (furniture.velocity.y<2){
 						audioSourse.PlayOneShot(chairFall);
 					}
 				}

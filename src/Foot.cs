@@ -38,9 +38,9 @@ public class Foot : MonoBehaviour
     void walking()
     {
     AudioSource audSourse = GetComponent<AudioSource>();
-    Ray hero = new Ray(transform.position, Vector3.down);
+    Ray ray = new Ray(transform.position, Vector3.down);
     RaycastHit hit;
-    if(Physics.Raycast(hero, out hit,height))
+    if(Physics.Raycast(ray, out hit,height))
     {
         if(hit.collider.CompareTag("grass"))
         {

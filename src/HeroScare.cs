@@ -4,8 +4,8 @@ public class HeroScare : MonoBehaviour
 {
     AudioSource audios;
     public AudioClip[] scare;
-    private float sound; 
-    FlashLight on;
+    private float soundTimer; 
+    FlashLight flashLight;
     public DeathScreen pict;
     public float speedSound;
     Walk walk;
@@ -13,7 +13,7 @@ public class HeroScare : MonoBehaviour
     void Start()
     {
         audios = GetComponent<AudioSource>();
-        on = GetComponent<FlashLight>();
+        flashLight = GetComponent<FlashLight>();
         walk = GetComponent<Walk>();
     }
 
@@ -22,18 +22,18 @@ public class HeroScare : MonoBehaviour
     {
         // Scare sounds play every speedSound seconds in two cases: while the light is off and
         // pict.currTime is over 5, or while walk.timer is positive, whatever the light state.
-        if(on.Switch == false || walk.timer > 0)
+        if(flashLight.Switch == false || walk.timer > 0)
         {
             if (pict.currTime > 5 || walk.timer > 0)
             {
-                if(sound < speedSound)
+                if(soundTimer < speedSound)
                 {
-                    sound += Time.deltaTime;
+                    soundTimer += Time.deltaTime;
                 }
                 else
                 {
                 audios.PlayOneShot(scare[Random.Range(0, scare.Length)]);
-                sound = 0;
+                soundTimer = 0;
                 }
             }
         }

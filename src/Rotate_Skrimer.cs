@@ -8,13 +8,13 @@ public class Rotate_Skrimer : MonoBehaviour
 {
     public bool active;
     public GameObject target;
-    private Walk obj;
+    private Walk walk;
     public float maxTime;
 
     // Start is called before the first frame update
     void Start()
     {
-        obj = GetComponent<Walk>();
+        walk = GetComponent<Walk>();
         
     }
 
@@ -29,9 +29,9 @@ public class Rotate_Skrimer : MonoBehaviour
             transform.eulerAngles = new Vector3(0,transform.eulerAngles.y, 0);
             // Copied into Walk so it resumes from this heading instead of snapping back when
             // re-enabled.
-            obj.X = transform.eulerAngles.y;
-            obj.Y = transform.eulerAngles.x;
-            obj.enabled = false;
+            walk.X = transform.eulerAngles.y;
+            walk.Y = transform.eulerAngles.x;
+            walk.enabled = false;
 
             if (maxTime > 0)
             {
@@ -46,7 +46,7 @@ public class Rotate_Skrimer : MonoBehaviour
         }
         else
         {
-            obj.enabled = true;
+            walk.enabled = true;
         }
 
     }

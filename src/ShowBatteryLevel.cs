@@ -11,7 +11,7 @@ public class ShowBatteryLevel : MonoBehaviour
     public Image batteryTile;
     public Text showBatteries;
     float level;
-    FlashLight currNum;
+    FlashLight flashLight;
 
     public GameObject hero;
     private float timer;
@@ -21,16 +21,16 @@ public class ShowBatteryLevel : MonoBehaviour
     void Start()
     {
         batteryLevel = GetComponent<Image>();
-        currNum = hero.GetComponent<FlashLight>();
+        flashLight = hero.GetComponent<FlashLight>();
     }
 
     // Update is called once per frame
     void Update()
     {
-        showBatteries.text = "Batteries: " + currNum.batteries;
-        level = currNum.currTime;
+        showBatteries.text = "Batteries: " + flashLight.batteries;
+        level = flashLight.currTime;
         // For example, currTime 30 with maxTimeBattery 60 gives a fill of 0.5.
-        batteryLevel.fillAmount = level / currNum.maxTimeBattery;
+        batteryLevel.fillAmount = level / flashLight.maxTimeBattery;
         // Below 15 the bar and tile alternate shown and hidden every half second; check selects
         // the phase.
         if (level < 15)
