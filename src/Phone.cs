@@ -8,17 +8,17 @@ public class Phone : MonoBehaviour
     public AudioClip up;
     public Cheir cheir;
     public bool play;
-    bool upp;
-    float maxTime;
-    float maxTime2;
-    float maxTime3;
+    bool pickedUp;
+    float ringTime;
+    float pickUpTime;
+    float answerTime;
 // Start is called before the first frame update
     void Start()
     {
         aud = GetComponent<AudioSource>();  
         gameObject.layer = 0;
         // The wait after answering ends 2.4 s before the answer clip finishes.
-        maxTime3 = answer.length - 2.4f;
+        answerTime = answer.length - 2.4f;
     }
 
     // Update is called once per frame
@@ -27,39 +27,39 @@ public class Phone : MonoBehaviour
         // While ringing, the ring clip repeats with a 0.5 s gap.
         if(play)
         {
-            if(maxTime > 0)
+            if(ringTime > 0)
             {
-                maxTime -= Time.deltaTime;
+                ringTime -= Time.deltaTime;
             }
             else
             {
                 aud.PlayOneShot(phone);
-                maxTime = phone.length + 0.5f;
+                ringTime = phone.length + 0.5f;
             }
         }
         // After pickup it waits for the pickup clip plus 0.5 s. It then plays the answer when the
-        // source is idle, and once maxTime3 runs out it activates the chair.
+        // source is idle, and once answerTime runs out it activates the chair.
         if(!play)
         {
-            if(maxTime2 > 0)
+            if(pickUpTime > 0)
             {
-                maxTime2 -= Time.deltaTime;
-                upp = true;
+                pickUpTime -= Time.deltaTime;
+                pickedUp = true;
             }
-            else if(upp == true && maxTime2 <= 0)
+            else if(pickedUp == true && pickUpTime <= 0)
             {
                 if(!aud.isPlaying)
                 {
                     aud.PlayOneShot(answer);
                     gameObject.layer = 0;
                 }                
-                if(maxTime3 > 0)
+                if(answerTime > 0)
                 {
-                    maxTime3 -= Time.deltaTime;
+                    answerTime -= Time.deltaTime;
                 }
                 else
                 {
-                    upp = false;
+                    pickedUp = false;
                     cheir.isActive = true;
                 }
             }
@@ -76,9 +76,9 @@ public class Phone : MonoBehaviour
         if(play)
         {
             play = false;
-            upp = true;
+            pickedUp = true;
             aud.PlayOneShot(up);
-            maxTime2 = up.length + 0.5f;
+            pickUpTime = up.length + 0.5f;
         }
     }
 }
