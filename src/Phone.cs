@@ -69,7 +69,7 @@ public class Phone : MonoBehaviour
     /// <summary>
     /// Re-enabling the source cuts the ringing. Answering has effect only while ringing.
     /// </summary>
-    public void Unswer()
+    public void Answer()
     {
         aud.enabled = false;
         aud.enabled = true;

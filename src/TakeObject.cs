@@ -21,7 +21,7 @@ public class TakeObject : MonoBehaviour
             if (obj.GetComponent<Key>()) obj.GetComponent<Key>().UnlockDoor();
             if (obj.GetComponent<PickUpKvest>()) obj.GetComponent<PickUpKvest>().PickUp();
             if (obj.GetComponent<OpenDoors>()) obj.GetComponent<OpenDoors>().ChangeDoorState();
-            if (obj.GetComponent<Phone>()) obj.GetComponent<Phone>().Unswer();
+            if (obj.GetComponent<Phone>()) obj.GetComponent<Phone>().Answer();
             if (obj.GetComponent<ToyRotate>()) obj.GetComponent<ToyRotate>().Toggle();
             if (obj.GetComponent<Button_ID>())
             {
